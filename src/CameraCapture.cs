@@ -11,6 +11,7 @@ public class CameraCapture : MonoBehaviour
         cam = GetComponent<Camera>();
         // The camera must already have a target texture; this copy takes its size.
         texture = new Texture2D(cam.targetTexture.width, cam.targetTexture.height);
+        StartCoroutine(RetrieveTexture());
     }
 
     private IEnumerator RetrieveTexture()

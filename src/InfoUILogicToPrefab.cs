@@ -20,6 +20,7 @@ public class InfoUILogicToPrefab
         {UILogicGlobalEnum.PnlExplainLogic, "Prefabs/UI/PnlExplain"},
         {UILogicGlobalEnum.PnlGuideLogic, "Prefabs/UI/PnlGuide_CN"},
         {UILogicGlobalEnum.PnlConfirmDialogLogicDeadPlayAd, "Prefabs/UI/PnlConfirmDialogLogicDeadPlayAd"},
-        {UILogicGlobalEnum.PnlConfirmDialogNextAwardAd, "Prefabs/UI/PnlConfirmDialogNextAwardAd"}
+        {UILogicGlobalEnum.PnlConfirmDialogNextAwardAd, "Prefabs/UI/PnlConfirmDialogNextAwardAd"},
+        {UILogicGlobalEnum.PnlDialog, "Prefabs/UI/PnlDialog"}
     };
 }

@@ -181,6 +181,24 @@ public class UIGuideMgr : MonoBehaviour
         {
             return;
         }
+        // 移动
+        if (_state == GuideState.Move)
+        {
+            GameObject player = Global.self.playerInstance;
+            if (player != null && player.GetComponent<PlayerScript>().hasMoved)
+            {
+                Guide(GuideState.Go);
+            }
+        }
+        // 加速
+        if (_state == GuideState.Go)
+        {
+            GameObject player = Global.self.playerInstance;
+            if (player != null && player.GetComponent<PlayerScript>().hasPushed)
+            {
+                Guide(GuideState.Attack);
+            }
+        }
         // 射击敌人
         if (_state == GuideState.Attack)
         {
@@ -222,6 +240,11 @@ public class UIGuideMgr : MonoBehaviour
             {
                 Guide(GuideState.Star);
             }
+        }
+        // 过关
+        if (_state == GuideState.Star)
+        {
+            Global.self.PassLevel();
         }
     }
 

@@ -1,0 +1,11 @@
+public enum GuideState
+{
+    Move,
+    Attack,
+    Bullet,
+    BulletAttack,
+    Weapon,
+    WeaponAttack,
+    Star,
+    Go
+}
