@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -15,5 +16,54 @@ static class Play
         Host.Reset();
         PlayerPrefs.DeleteAll();
         typeof(PlayerDatas).GetField("_self", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    /// <summary>
+    /// A new install started as the example starts it: its scene and the first frame.
+    /// </summary>
+    public static void Start()
+    {
+        Fresh();
+        GameScene.Build();
+        Host.Frame();
+    }
+
+    /// <summary>
+    /// Typed commands, each of which must print nothing.
+    /// </summary>
+    public static void Run(params string[] lines)
+    {
+        foreach (var line in lines)
+        {
+            Assert.Equal("", Commands.Run(line));
+        }
+    }
+
+    /// <summary>
+    /// The open component of exactly type T, or null.
+    /// </summary>
+    public static T Open<T>()
+    {
+        return Host.Live<T>().FirstOrDefault(c => c.GetType() == typeof(T));
+    }
+
+    /// <summary>
+    /// From the menu, opens the level that shows number, unlocking it first.
+    /// </summary>
+    public static void Level(int number)
+    {
+        Global.self.passedLevelCount = Mathf.Max(Global.self.passedLevelCount, number - 1);
+        Run("click PnlMainLogic.OnClickPlayBtn", "wait 2", "click " + number, "wait 0.1");
+    }
+
+    public static void KillEnemies()
+    {
+        Global.self.enemies.ToList().ForEach(e => e.GetComponent<EnemyScript>().DoDamage(99));
+        Run("wait 0.1");
+    }
+
+    public static PlayerScript Player
+    {
+        get { return Global.self.playerInstance.GetComponent<PlayerScript>(); }
     }
 }
