@@ -26,4 +26,16 @@ public class FogOfWarTests
         box.transform.position = new Vector3(3, -3, 3);
         Assert.False(FOWUtils.IsObstacle(0, 0, 2, 2, 5, 1, 1));
     }
+
+    [Fact]
+    public void CircularMaskRevealsTheSameCellsEitherSideOfItsField()
+    {
+        var map = new FOWMap { beginPosition = Vector3.zero, invDeltaX = 1, invDeltaY = 0.5f, texWidth = 11, texHeight = 11, maskTexture = new FOWMaskTexture(11, 11) };
+        new CircularMask().Calculate(new FOWFieldData { position = new Vector3(5.5f, 11f, 0), radius = 2 }, map);
+
+        Assert.True(map.maskTexture.IsVisible(7, 5) && map.maskTexture.IsVisible(3, 5));
+        Assert.True(map.maskTexture.IsVisible(5, 6) && map.maskTexture.IsVisible(5, 4));
+        Assert.False(map.maskTexture.IsVisible(8, 5) || map.maskTexture.IsVisible(2, 5));
+        Assert.False(map.maskTexture.IsVisible(5, 7) || map.maskTexture.IsVisible(5, 3) || map.maskTexture.IsVisible(5, 0));
+    }
 }

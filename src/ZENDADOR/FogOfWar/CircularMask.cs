@@ -31,11 +31,11 @@ namespace ZENDADOR.FogOfWar
 
             //relevant area for update
             int xbegin = Mathf.Max(0, originx - dx);
-            int ybegin = Mathf.Max(0, -dy);
-            // End bounds are exclusive and capped at the texture size, so SetAsVisible only
-            // receives indices inside the texture.
-            int xend = Mathf.Min(map.texWidth, originx + dx);
-            int yend = Mathf.Min(map.texHeight, originy + dy);
+            int ybegin = Mathf.Max(0, originy - dy);
+            // End bounds are exclusive, one past origin + d, and capped at the texture size, so
+            // SetAsVisible only receives indices inside the texture.
+            int xend = Mathf.Min(map.texWidth, originx + dx + 1);
+            int yend = Mathf.Min(map.texHeight, originy + dy + 1);
 
             for (int x = xbegin; x < xend; ++x)
             {
