@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -8,6 +9,8 @@ using Xunit;
 
 static class Play
 {
+    static readonly List<string> exceptions = new List<string>();
+
     /// <summary>
     /// A new install: no saved preferences, no player data loaded, an empty engine.
     /// </summary>
@@ -25,17 +28,26 @@ static class Play
     {
         Fresh();
         GameScene.Build();
+        exceptions.Clear();
+        Application.logMessageReceived += (condition, stackTrace, type) =>
+        {
+            if (type == LogType.Exception)
+            {
+                exceptions.Add(condition);
+            }
+        };
         Host.Frame();
     }
 
     /// <summary>
-    /// Typed commands, each of which must print nothing.
+    /// Typed commands, each of which must print nothing and let no exception out of the game.
     /// </summary>
     public static void Run(params string[] lines)
     {
         foreach (var line in lines)
         {
             Assert.Equal("", Commands.Run(line));
+            Assert.Empty(exceptions);
         }
     }
 

@@ -16,17 +16,14 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public AudioClip lastPlayed;
-        public bool isPlaying;
 
         public void Play()
         {
             lastPlayed = clip;
-            isPlaying = true;
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
 
         public void PlayOneShot(AudioClip oneShot)
