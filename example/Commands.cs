@@ -17,7 +17,8 @@ public static class Commands
   press Type.field [x y]     pointer down on that object, with a drag toward x y on a joystick
   release Type.field         pointer up
   wait SECONDS               run the game that long, 60 frames to a second
-  show                       the open panels and their texts, the player, enemies and powerups
+  show                       the open panels [with what can be clicked] and their texts,
+                             the player, enemies and powerups
   quit";
 
     /// <summary>
@@ -127,7 +128,10 @@ public static class Commands
         foreach (var panel in Host.Live<UILogicBase>())
         {
             var shown = texts.Where(t => IsUnder(t.transform, panel.transform)).Select(t => t.text.Trim()).Where(t => t.Length > 0);
-            output.AppendLine(panel.GetType().Name + ": " + string.Join(" ", shown.Select(t => t.Length > 80 ? t.Substring(0, 80) + "..." : t)));
+            var members = panel.GetType().GetFields().Where(f => f.FieldType == typeof(Button)).Select(f => f.Name)
+                .Concat(panel.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Select(m => m.Name));
+            output.AppendLine(string.Format("{0} [{1}]: {2}", panel.GetType().Name, string.Join(" ", members),
+                string.Join(" ", shown.Select(t => t.Length > 80 ? t.Substring(0, 80) + "..." : t))));
         }
         Global global = Global.self;
         GameObject player = global.playerInstance;
