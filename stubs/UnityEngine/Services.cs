@@ -24,20 +24,21 @@ namespace UnityEngine
 
         public static void Log(object message)
         {
-            Write(LogType.Log, message, Environment.StackTrace);
+            Write(LogType.Log, message, null);
         }
 
         public static void LogWarning(object message)
         {
-            Write(LogType.Warning, message, Environment.StackTrace);
+            Write(LogType.Warning, message, null);
         }
 
         public static void LogError(object message)
         {
-            Write(LogType.Error, message, Environment.StackTrace);
+            Write(LogType.Error, message, null);
         }
 
-        // A log written by a handler while it runs is not raised again.
+        // A log written by a handler while it runs is not raised again; the stack trace is taken
+        // only for a log that is raised.
         internal static void Write(LogType type, object message, string stackTrace)
         {
             Console.WriteLine("[{0}] {1}", type, message);
@@ -48,7 +49,7 @@ namespace UnityEngine
             raising = true;
             try
             {
-                Application.Raise(message.ToString(), stackTrace ?? "", type);
+                Application.Raise(message.ToString(), stackTrace ?? Environment.StackTrace, type);
             }
             finally
             {
