@@ -275,7 +275,14 @@ public class JobTests
         Assert.True(guide.NegoAttackTipsGo.activeSelf);
         Assert.Equal(3, Global.self.enemies.Count);
 
-        Play.Run("press PnlFightLogic.BtnAttack", "wait 3", "release PnlFightLogic.BtnAttack");
+        // The enemies come around the player while the push still carries it, so how long they
+        // take varies; the attack stops once they are gone.
+        Play.Run("press PnlFightLogic.BtnAttack");
+        for (int i = 0; i < 50 && !guide.NegoBulletTipsGo.activeSelf; i++)
+        {
+            Play.Run("wait 0.1");
+        }
+        Play.Run("release PnlFightLogic.BtnAttack");
         Assert.True(guide.NegoBulletTipsGo.activeSelf);
         Play.Run("click PnlFightLogic.OnBtnRandomBulletBesidePlayer", "wait 0.1");
         Assert.True(guide.NegoItemAttackGo.activeSelf);
