@@ -352,6 +352,13 @@ public class JobTests
         Assert.True(Play.Open<CellImageEffect>().enabled);
         Assert.Equal(0, RenderTexture.temporaryCount);
 
+        CellImageEffect blur = Play.Open<CellImageEffect>();
+        blur.enabled = false;
+        blur.enabled = true;
+        Play.Run("wait 0.1");
+        Assert.Same(Play.Open<RawImage>().texture, blurCamera.targetTexture);
+        Assert.True(blurCamera.targetTexture != null);
+
         GameObject impact = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Effect/Impact"));
         Play.Run("wait 0.9");
         Assert.True(impact != null);

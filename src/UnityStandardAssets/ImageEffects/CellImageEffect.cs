@@ -52,6 +52,13 @@ namespace UnityStandardAssets.ImageEffects
             {
                 DestroyImmediate(m_Material);
             }
+        }
+
+        protected void OnDestroy()
+        {
+            // Runs the same cleanup again. The material destroyed in OnDisable now compares equal
+            // to null, so it is skipped. The camera keeps targetRt while disabled; it goes here.
+            OnDisable();
 
             if (targetRt != null)
             {
@@ -59,13 +66,6 @@ namespace UnityStandardAssets.ImageEffects
                 Destroy(camera.targetTexture);
                 camera.targetTexture = null;
             }
-        }
-
-        protected void OnDestroy()
-        {
-            // Runs the same cleanup again. The material destroyed in OnDisable now compares equal
-            // to null, so it is skipped.
-            OnDisable();
         }
 
         private void Awake()
