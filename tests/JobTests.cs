@@ -341,7 +341,8 @@ public class JobTests
     public void TheBlurCameraAndTheCaptureAndTheImpactRunThroughTheFrames()
     {
         Play.Start();
-        Camera blurCamera = Play.Open<CellImageEffect>().GetComponent<Camera>();
+        CellImageEffect blur = Play.Open<CellImageEffect>();
+        Camera blurCamera = blur.GetComponent<Camera>();
         Assert.Same(blurCamera.targetTexture, Play.Open<RawImage>().texture);
         CameraCapture capture = Play.Open<CameraCapture>();
 
@@ -349,10 +350,9 @@ public class JobTests
         Assert.Null(capture.texture.readFrom);
         Play.Run("wait 0.1");
         Assert.Same(capture.GetComponent<Camera>().targetTexture, capture.texture.readFrom);
-        Assert.True(Play.Open<CellImageEffect>().enabled);
+        Assert.True(blur.enabled);
         Assert.Equal(0, RenderTexture.temporaryCount);
 
-        CellImageEffect blur = Play.Open<CellImageEffect>();
         blur.enabled = false;
         blur.enabled = true;
         Play.Run("wait 0.1");
