@@ -202,8 +202,8 @@ public class PnlFightLogic : UILogicBase
         {
             Vector3 playerPos = Global.self.playerInstance.transform.position;
             Vector3 mousePos = Camera.main.WorldToScreenPoint(playerPos);
-            Vector2 nolmalVec = vec.normalized;
-            Vector3 targetpos = new Vector3(mousePos.x + nolmalVec.x, mousePos.y + nolmalVec.y, mousePos.z);
+            Vector2 normalVec = vec.normalized;
+            Vector3 targetpos = new Vector3(mousePos.x + normalVec.x, mousePos.y + normalVec.y, mousePos.z);
 
             PlayerScript player = Global.self.playerInstance.GetComponent<PlayerScript>();
             player.Shooting(targetpos);

@@ -6,9 +6,9 @@ public class PnlShop : UILogicBase
     public OnClickCallBack onClickBlackBtn;
     private bool _isBuying;
 
-    private int _curAwakeNum;
+    private int _curAwardNum;
     private int _curUnitPrice;
-    private AwardType _curBuyAwakeType = AwardType.none;
+    private AwardType _curBuyAwardType = AwardType.none;
 
     private string _curOrderNumber = string.Empty;
 
@@ -24,14 +24,14 @@ public class PnlShop : UILogicBase
     {
         Debug.Log("----------------YiJiePayOderNoCallBack : " + orderNumber);
         _curOrderNumber = orderNumber;
-        if ((_curAwakeNum > 0) && (_curBuyAwakeType >= 0) && (_curBuyAwakeType < AwardType.max) && (_curUnitPrice > 0))
+        if ((_curAwardNum > 0) && (_curBuyAwardType >= 0) && (_curBuyAwardType < AwardType.max) && (_curUnitPrice > 0))
         {
             string channelID = YiJieAgency.self.getChannelId();
-            TalkingDataAgency.self.onChargeRequest(orderNumber, string.Format("{0}x{1}", _curBuyAwakeType, _curAwakeNum), _curUnitPrice / 100, "CNY", 0, channelID);
+            TalkingDataAgency.self.onChargeRequest(orderNumber, string.Format("{0}x{1}", _curBuyAwardType, _curAwardNum), _curUnitPrice / 100, "CNY", 0, channelID);
         }
         else
         {
-            Debug.LogError(string.Format("获得订单号出错, {0}x{1}, 价钱 : {2}", _curBuyAwakeType, _curAwakeNum, _curUnitPrice));
+            Debug.LogError(string.Format("获得订单号出错, {0}x{1}, 价钱 : {2}", _curBuyAwardType, _curAwardNum, _curUnitPrice));
         }
     }
 
@@ -40,17 +40,17 @@ public class PnlShop : UILogicBase
         Debug.Log("----------------YiJIePayResultCallback.info : " + info);
         if (isSucceed)
         {
-            if ((_curAwakeNum > 0) && (_curBuyAwakeType >= 0) && (_curBuyAwakeType < AwardType.max))
+            if ((_curAwardNum > 0) && (_curBuyAwardType >= 0) && (_curBuyAwardType < AwardType.max))
             {
-                PlayerDatas.self.AddItem(_curBuyAwakeType, _curAwakeNum);
+                PlayerDatas.self.AddItem(_curBuyAwardType, _curAwardNum);
 
                 var dialog = UIManager.self.CreateUILogicInTop(UILogicGlobalEnum.PnlPaySucceedDialogLogic) as PnlPaySucceedDialogLogic;
-                dialog.ShowAward(_curBuyAwakeType, _curAwakeNum);
+                dialog.ShowAward(_curBuyAwardType, _curAwardNum);
                 TalkingDataAgency.self.OnChargeSuccess(_curOrderNumber);
             }
             else
             {
-                Debug.LogError(string.Format("购买商品出错, {0}x{1}", _curBuyAwakeType, _curAwakeNum));
+                Debug.LogError(string.Format("购买商品出错, {0}x{1}", _curBuyAwardType, _curAwardNum));
             }
         }
         _isBuying = false;
@@ -201,8 +201,8 @@ public class PnlShop : UILogicBase
         price = 100;
 
         _isBuying = true;
-        _curBuyAwakeType = type;
-        _curAwakeNum = num;
+        _curBuyAwardType = type;
+        _curAwardNum = num;
         _curUnitPrice = price;
 
         YiJieAgency.self.pay(price, name, amount, userInfo, notifyUrl);
