@@ -23,7 +23,7 @@ public class EnemyBullet : PlayerBullet {
 			Remove();
 		}
 		// Runs for every collision, including bullet-on-bullet hits where this bullet survives.
-		GameObject newImpact = Instantiate(wallHit) as GameObject;
+		GameObject newImpact = Instantiate(wallHit);
 		// Places the effect at the first contact point.
 		newImpact.transform.position = collision.contacts[0].point;
 	}

@@ -42,7 +42,7 @@ public class PlayerBullet : MonoBehaviour
         {
             Remove();
         }
-        GameObject newImpact = Instantiate(wallHit) as GameObject;
+        GameObject newImpact = Instantiate(wallHit);
         newImpact.transform.position = collision.contacts[0].point;
     }
 }

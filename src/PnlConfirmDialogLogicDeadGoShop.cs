@@ -28,11 +28,11 @@ public class PnlConfirmDialogLogicDeadGoShop : PnlConfirmDialogLogicDead
             var bHas = PlayerDatas.self.isCanUseItem(AwardType.heart);
             if (bHas)
             {
-                var newLogic = UIManager.self.CreateUILogicInTop(UILogicGlobalEnum.PnlConfirmDialogDead) as PnlConfirmDialogLogicDead;
+                UIManager.self.CreateUILogicInTop(UILogicGlobalEnum.PnlConfirmDialogDead);
             }
             else
             {
-                var newLogic = UIManager.self.CreateUILogicInTop(UILogicGlobalEnum.PnlConfirmDialogLogicDeadGoShop) as PnlConfirmDialogLogicDeadGoShop;
+                UIManager.self.CreateUILogicInTop(UILogicGlobalEnum.PnlConfirmDialogLogicDeadGoShop);
             }
         };
 

@@ -53,7 +53,7 @@ public class PnlConfirmDialogLogicNext : UILogicBase
         // type and count come back through ref. The defaults are overwritten.
         Global.self.GetRandomAward(ref type, ref count);
 
-        var go = null as GameObject;
+        GameObject go = null;
         if (type == AwardType.heart)
         {
             ItemHeart.SetActive(true);

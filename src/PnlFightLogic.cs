@@ -183,11 +183,9 @@ public class PnlFightLogic : UILogicBase
             {
                 Vector3 enemyPos = enemyInstance.transform.position;
                 Vector3 mousePos = Camera.main.WorldToScreenPoint(enemyPos);
-                Vector3 targetpos;
-                targetpos = mousePos;
 
                 PlayerScript player = Global.self.playerInstance.GetComponent<PlayerScript>();
-                player.Shooting(targetpos);
+                player.Shooting(mousePos);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace ZENDADOR.FogOfWar
             int dx = (int)(field.radius * map.invDeltaX);
             int dy = (int)(field.radius * map.invDeltaY);
 
-            int xrsqr = (int)(dx * dx);
+            int xrsqr = dx * dx;
 
             // FloorToInt makes positions before beginPosition give negative cells instead of
             // truncating toward zero.
@@ -41,9 +41,9 @@ namespace ZENDADOR.FogOfWar
             {
                 for (int y = ybegin; y < yend; ++y)
                 {
-                    int xoffsetsqr = (int)(x - originx);
+                    int xoffsetsqr = x - originx;
                     xoffsetsqr *= xoffsetsqr;
-                    int yoffsetsqr = (int)(y - originy);
+                    int yoffsetsqr = y - originy;
                     yoffsetsqr *= yoffsetsqr;
 
                     int distancesqr = xoffsetsqr + yoffsetsqr;
