@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// æ·»åŠ æ­¤è„šæœ¬åï¼Œå¯¹è±¡åœ¨?_destroyTime ä¹‹åè‡ªåŠ¨é”€æ¯?
+/// 添加此脚本后，对象在 _destroyTime 之后自动销毁
 /// </summary>
 public class AutoDestroy : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class AutoDestroy : MonoBehaviour
 		// second.
 		if (Time.time - _startTime > _destroyTime)
 		{
-			// åˆ é™¤æ¸¸æˆå¯¹è±¡
+			// 删除游戏对象
 			Destroy(gameObject);
 		}
 	}
